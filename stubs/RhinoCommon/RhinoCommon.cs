@@ -58,7 +58,6 @@ namespace Rhino.Commands
 
   public enum Style { ScriptRunner }
 
-  [AttributeUsage(AttributeTargets.Class)]
   public class CommandStyleAttribute : Attribute
   {
     public CommandStyleAttribute(Style styles) { }
